@@ -349,6 +349,27 @@ namespace Conecta3VNET
 			catch(Exception) { }
 		}
 
+		/// <summary>
+		/// Graba la lista en el orden en que se ve, en el formato que lee Cargar: "nombre,C" para
+		/// CAL, "nombre,R" para R2, "nombre,I" para R3 y "nombre,X,C12" para X10.
+		/// </summary>
+		private void button1_Click(object sender, System.EventArgs e)
+		{
+			int i;
+			int maxLineas=listView1.Items.Count;
+			XConfig.FConfig.LineaEquipos=new string[maxLineas];
+			for(i=0;i<maxLineas;i++)
+			{
+				string funcion=listView1.Items[i].SubItems[1].Text;
+				if(funcion.CompareTo("CAL")==0) funcion="C";
+				else if(funcion.CompareTo("R2")==0) funcion="R";
+				else if(funcion.CompareTo("R3")==0) funcion="I";
+				else funcion="X,"+funcion;
+				XConfig.FConfig.LineaEquipos[i]=""+listView1.Items[i].SubItems[0].Text+","+funcion;
+			}
+			XConfig.Salvar();
+			XConfig.RecargaEquipos=true;
+		}
 
 	}
 }

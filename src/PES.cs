@@ -123,7 +123,7 @@ namespace Conecta3VNET
 		/// <summary>
 		/// Función que se lanza al apretar el botón Enviar
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		public void button1_Click(object sender, System.EventArgs e)
 		{
 			string S="";
 			int i,D=listView1.Items.Count;

@@ -150,7 +150,7 @@ namespace Conecta3VNET
 			{
 				// A null line throws here on purpose. So do an empty line reaching A[0] and a
 				// non-numeric line reaching int.Parse. All of these end in the catch block.
-				fs = new FileStream("/Config1.txt", FileMode.Open, FileAccess.Read);
+				fs = new FileStream("./Config1.txt", FileMode.Open, FileAccess.Read);
 				sr = new StreamReader(fs);
 
 				FConfig.TLF_Eq = sr.ReadLine();
