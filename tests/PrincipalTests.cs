@@ -46,7 +46,7 @@ public class PrincipalTests : Prueba
 	}
 
 	[Fact]
-	public void TemporizarProgramaLosMinutos()
+	public void TemporizarEnviaAlCumplirse()
 	{
 		Config("600111222", 'S', new string[0], new string[] { "Luces,E1" });
 		Principal p = Abrir();
@@ -56,6 +56,12 @@ public class PrincipalTests : Prueba
 		Assert.True(timer1.Enabled);
 		Assert.Equal(5 * 60000, timer1.Interval);
 
+		Campo<ListView>(Campo<PES>(p, "pes"), "listView1").Items[0].Checked = true;
+		Contestar(Responder(DialogResult.Yes));
+		typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer1, new object[] { EventArgs.Empty });
+
+		Assert.False(timer1.Enabled);
+		Assert.Equal(new string[] { "600111222\t1234 E1  v" }, Enviados());
 	}
 
 	[Fact]
