@@ -36,10 +36,8 @@ namespace Conecta3VNET
 				listView1.Items.Add(new ListViewItem());
 				listView1.Items[num].SubItems.Add(new ListViewItem.ListViewSubItem()); 
 				string lineaEquipo=XConfig.FConfig.LineaEscenas[num];
-				string [] temp=lineaEquipo.Split(',');
+				string [] temp=lineaEquipo.Split(new char[] {','},2);
 				listView1.Items[num].Text=temp[0];
-				// Only the text between the first and second comma is kept, so a command text
-				// containing a comma comes back cut short after a save and reload.
 				listView1.Items[num].SubItems[1].Text=temp[1];
 			}
 

@@ -132,7 +132,7 @@ namespace Conecta3VNET
 			{
 				// This assumes LineaEscenas has not changed since Cargar filled the list.
 				string A = XConfig.FConfig.LineaEscenas[i];
-				string[]V = A.Split(',');
+				string[]V = A.Split(new char[] {','},2);
 				// Codes are joined with a trailing space. For example, checking the scenes with
 				// codes "E1" and "E3" sends "E1 E3 ".
 				if(listView1.Items[i].Checked)S = S + V[1] + " ";

@@ -128,7 +128,7 @@ namespace Conecta3VNET
 			}
 			catch(Exception)
 			{
-				MessageBox.Show("ERROR","No se puede grabar el fichero de configuración",MessageBoxButtons.OK,MessageBoxIcon.Error);	
+				MessageBox.Show("No se puede grabar el fichero de configuración","ERROR",MessageBoxButtons.OK,MessageBoxIcon.Error);	
 				if(fs!=null)fs.Close();
 			}
 		}

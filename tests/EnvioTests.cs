@@ -7,7 +7,7 @@ public class EnvioTests : Prueba
 {
 	private PES Escenas(string tlf, char v)
 	{
-		Config(tlf, v, new string[0], new string[] { "Luces,E1", "Riego,E2", "Alarma,E3" });
+		Config(tlf, v, new string[0], new string[] { "Luces,E1", "Riego,E2", "Alarma,E3,E4" });
 		PES pes = Campo<PES>(Abrir(), "pes");
 		Campo<ListView>(pes, "listView1").Items[0].Checked = true;
 		Campo<ListView>(pes, "listView1").Items[2].Checked = true;
@@ -26,7 +26,7 @@ public class EnvioTests : Prueba
 		Clic(pes, "button1");
 
 		Assert.Equal(new string[] { "Envio de Mensajes", "Envio de Mensajes" }, Ventanas.ToArray());
-		Assert.Equal(new string[] { "600111222\t1234 E1 E3  v", "600111222\t1234 E1 E3  " }, Enviados());
+		Assert.Equal(new string[] { "600111222\t1234 E1 E3,E4  v", "600111222\t1234 E1 E3,E4  " }, Enviados());
 	}
 
 	[Fact]

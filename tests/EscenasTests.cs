@@ -26,7 +26,7 @@ public class EscenasTests : Prueba
 		Clic(cpes, "button2");
 
 		Elegir(cpes, 0);
-		comandos.Text = "E1 E5";
+		comandos.Text = "E1,E5";
 		Clic(cpes, "button4");
 		Elegir(cpes, 3);
 		Clic(cpes, "button3");
@@ -34,6 +34,10 @@ public class EscenasTests : Prueba
 
 		Assert.True(XConfig.RecargaEscenas);
 		XConfig.Cargar();
-		Assert.Equal(new string[] { "Luces,E1 E5", "NOMBRE,E4", "Riego,E2" }, XConfig.FConfig.LineaEscenas);
+		Assert.Equal(new string[] { "Luces,E1,E5", "NOMBRE,E4", "Riego,E2" }, XConfig.FConfig.LineaEscenas);
+
+		// Una coma en los comandos vuelve entera al recargar.
+		cpes.Cargar();
+		Assert.Equal("E1,E5", Campo<ListView>(cpes, "listView1").Items[0].SubItems[1].Text);
 	}
 }
