@@ -35,8 +35,8 @@ namespace Conecta3VNET
 			{
 				listView1.Items.Add(new ListViewItem());
 				listView1.Items[num].SubItems.Add(new ListViewItem.ListViewSubItem()); 
-				string lineaEquipo=XConfig.FConfig.LineaEscenas[num];
-				string [] temp=lineaEquipo.Split(new char[] {','},2);
+				string lineaEscena=XConfig.FConfig.LineaEscenas[num];
+				string [] temp=lineaEscena.Split(new char[] {','},2);
 				listView1.Items[num].Text=temp[0];
 				listView1.Items[num].SubItems[1].Text=temp[1];
 			}
