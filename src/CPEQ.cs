@@ -339,8 +339,8 @@ namespace Conecta3VNET
 				else
 				{
 					CB0.SelectedIndex=3;
-					// Turns the house letter back into its index: 'C' - 0x41 ('A') = 2.
-					CB2.SelectedIndex=(int)listView1.Items[selectedIndex].SubItems[1].Text[0]-0x41;
+					// Turns the house letter back into its index: 'C' - 'A' = 2.
+					CB2.SelectedIndex=listView1.Items[selectedIndex].SubItems[1].Text[0]-'A';
 					// Takes the digits after the letter, less one: "C12" gives index 11. A code
 					// that fails to parse stops here with CB0 and CB2 already changed.
 					CB1.SelectedIndex=int.Parse(listView1.Items[selectedIndex].SubItems[1].Text.Substring(1))-1;
