@@ -214,7 +214,7 @@ namespace Conecta3VNET
 				if(FConfig.sE2==null)throw new Exception("");
 
 				FConfig.sE3 = sr.ReadLine();
-				if(FConfig.sE2==null)throw new Exception("");
+				if(FConfig.sE3==null)throw new Exception("");
 
 				A = sr.ReadLine();
 				if(A==null)throw new Exception("");
