@@ -40,8 +40,8 @@ namespace Conecta3VNET
 			{
 				listView1.Items.Add(new ListViewItem());
 				string A = XConfig.FConfig.LineaEscenas[B];
-				// Each scene line is comma-separated. Field 0 is the name shown here, and field 1
-				// is the code that gets sent.
+				// Each scene line is "name,commands". The name is shown here, and what follows
+				// the first comma is what gets sent.
 				string[]V = A.Split(',');	
 				listView1.Items[B].Text = V[0];
 			}
